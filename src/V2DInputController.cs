@@ -157,6 +157,7 @@ public class V2DInputController : MonoBehaviour
                 vehicle.SetTorque(0);
             }
         }
+        EngineSound();
 
         coin();
         Score();
