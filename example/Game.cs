@@ -33,6 +33,7 @@ public static class Game
 		Engine.build = Build;
 		Engine.output = output;
 		Engine.quit = false;
+		lifted.Clear ();
 		PlayerPrefs.values.Clear ();
 		Time.timeScale = 1;
 		AudioListener.volume = 1;
