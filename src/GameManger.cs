@@ -55,7 +55,7 @@ public class GameManger : MonoBehaviour
 	void Update ()
 	{
 
-		  if(car11==null)
+		  if(car11==null && !gameover)
 		{
 			GetComponent<AudioSource>().PlayOneShot(ExplosionSound,2.0f);
 			GetComponent<AudioSource>().Play();
@@ -145,6 +145,7 @@ public class GameManger : MonoBehaviour
 				Time.timeScale=1.0f;
 				isPause_mc=false;
 				isVolume=false;
+				AudioListener.volume = 0.4f;
 				Application.LoadLevel(0);
 				if (PlayerPrefs.GetString ("Sound Status") == "True") {
 					GetComponent<AudioSource>().PlayOneShot (buttonClick, 20.0f);
@@ -153,7 +154,9 @@ public class GameManger : MonoBehaviour
 					
 			}
 
-			Time.timeScale=0f;		
+			if (mygameover) {
+				Time.timeScale=0f;
+			}
 		
 		}
 	}

@@ -734,8 +734,8 @@ public class V2DInputController : MonoBehaviour
         }
         if (trigger.fuel_bool == true)
         {
-            // A small pickup adds 20 on top of the current fuel.
-            FuelPoints = FuelPoints + 20;
+            // A small pickup adds 20 on top of the current fuel, up to the full 100.
+            FuelPoints = Mathf.Clamp(FuelPoints + 20, 0, 100);
             fu = true;
         }
         else
@@ -848,13 +848,13 @@ public class V2DInputController : MonoBehaviour
         else
         {
         }
-        if (nos_add)
+        if (nos_add && !NitroBoost)
         {
             GetComponent<AudioSource>().PlayOneShot(NitroSound);
             GetComponent<AudioSource>().Play();
             NitroBoost = true;
         }
-        else if (!nos_add)
+        else if (!nos_add && NitroBoost)
         {
 
             NitroBoost = false;
@@ -936,9 +936,12 @@ public class V2DInputController : MonoBehaviour
                     AudioSource.PlayClipAtPoint(buttonClick, musicOb.transform.position);
                 }
             }
-            // Time is frozen again on every GUI event while the panel stays up. Each button sets
-            // it back to 1 before loading a scene.
-            Time.timeScale = 0;
+            // Time is frozen again on every GUI event while the panel stays up. Each button clears
+            // isPause_mc and sets it back to 1 before loading a scene.
+            if (isPause_mc)
+            {
+                Time.timeScale = 0;
+            }
         }
 
         // The pause button is hidden once the mission is complete, so the two menus never overlap.
@@ -1036,7 +1039,10 @@ public class V2DInputController : MonoBehaviour
             }
             // Like the mission panel, game over keeps time frozen until one of its buttons is
             // pressed.
-            Time.timeScale = 0;
+            if (isPause_mc)
+            {
+                Time.timeScale = 0;
+            }
         }
     }
 }

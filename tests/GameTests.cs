@@ -160,6 +160,7 @@ public class GameTests
 		Assert.Contains ("gui Box style 14 1190,108 50x225", looks [0]);
 		Assert.Contains ("object lnitro active, renderer on\nobject rnitro active, renderer on", looks [0]);
 		Assert.Contains ("sound Nitro", output);
+		Assert.DoesNotContain ("sound Nitro (x", output);
 		Assert.Contains ("gui Box style 14 1190,108 50x225", looks [1]);
 		Assert.Contains ("object lnitro active, renderer off\nobject rnitro active, renderer off", looks [1]);
 		Assert.Contains ("gui Box style 14 1190,108 50x0", looks [2]);
@@ -189,6 +190,7 @@ public class GameTests
 		Assert.Contains ("gui Box style 3 51,32 0x37 \"\"\ngui Box style 1 13,7 70x70 \"\"\ngui Button style 8", looks [1]);
 		Assert.Contains ("gui Box style 19 0,0 1280x720", looks [1]);
 		Assert.EndsWith ("sound Click\nscene 2 Level 1 loaded\nad SDK initialised YOUR_ADMOB_APP_ID\ninterstitial requested unexpected_platform\n", looks [1]);
+		Assert.Contains ("scene 0 Menu, time scale 1,", Play (ToLevel1 + "hold acc,brake,front,back 800\nclick 700 490\nlook\n"));
 	}
 
 	[Fact]
@@ -208,13 +210,14 @@ public class GameTests
 	[Fact]
 	public void MissionCompleteFreezesTimeAndNextLoadsTheNextLevel ()
 	{
-		string output = Play (ToLevel1 + "enter LevelComplete\nframes 100\nlook\nclick 700 350\nlook\n");
+		string output = Play (ToLevel1 + "enter LevelComplete\nframes 100\nlook\nclick 700 350\nlook\nenter LevelComplete\nclick 900 500\nlook\n");
 		string[] looks = Looks (output);
 		Assert.StartsWith (" 0,", looks [0]);
 		Assert.Contains ("gui Box style 4 0,0 1280x720 \"\"\ngui Button style 5 563,288 320x130 \"\"\ngui Button style 6 384,446 320x130 \"\"\ngui Button style 7 768,446", looks [0]);
 		Assert.Contains ("object accelerate inactive", looks [0]);
 		Assert.Contains ("scene 3 Level 2 loaded", looks [0]);
 		Assert.StartsWith (" 1,", looks [1]);
+		Assert.Contains ("scene 0 Menu, time scale 1,", output);
 	}
 
 	[Fact]
@@ -232,7 +235,7 @@ public class GameTests
 	[Fact]
 	public void CrashRemovesTheTruckAndGameMangerEndsTheRun ()
 	{
-		string output = Play (ToLevel1 + "enter DestroyBox\nlook\nframes 122\nlook\nframes 120\nlook\nenter Coin\nclick 700 490\n");
+		string output = Play (ToLevel1 + "enter DestroyBox\nlook\nframes 122\nlook\nframes 120\nlook\nenter Coin\nclick 700 490\nlook\n");
 		string[] looks = Looks (output);
 		Assert.Contains ("object explosion(Clone) active\nobject wreck(Clone) active\nobject wheelFL(Clone) active\nobject wheelFR(Clone) active\nobject wheelRL(Clone) active\nobject wheelRR(Clone) active", looks [0]);
 		Assert.DoesNotContain ("object truck", looks [0]);
@@ -242,9 +245,9 @@ public class GameTests
 		Assert.StartsWith (" 0, volume 0\n", looks [2]);
 		Assert.Contains ("gui Box style 19 0,0 1280x720", looks [2]);
 		Assert.Single (Regex.Matches (output, "interstitial shown"));
-		Assert.Contains ("sound Explosion", output);
+		Assert.Single (Regex.Matches (output, "sound Explosion"));
 		Assert.Contains ("no truck here", looks [2]);
-		Assert.EndsWith ("scene 0 Menu loaded\n", output);
+		Assert.Matches ("scene 0 Menu loaded\nscene 0 Menu, time scale \\S+, volume 0.4\n", output);
 	}
 
 	[Fact]
