@@ -11,7 +11,7 @@ public class GameManger : MonoBehaviour
 	public AudioClip buttonClick;
 	public AudioClip ExplosionSound;
 	public bool isPause_mc;
-	GameObject car11;
+	GameObject truck;
 	public bool isVolume;
 	public bool death_ad=true;
 	private InterstitialAd interstitial;
@@ -25,7 +25,7 @@ public class GameManger : MonoBehaviour
 	void Start ()
 	{
 		Time.timeScale = 1.0f;
-		car11 = GameObject.FindWithTag ("Truck1");
+		truck = GameObject.FindWithTag ("Truck1");
 
         // Initialize the Google Mobile Ads SDK.
         string appId = "YOUR_ADMOB_APP_ID";
@@ -55,7 +55,7 @@ public class GameManger : MonoBehaviour
 	void Update ()
 	{
 
-		  if(car11==null && !gameover)
+		  if(truck==null && !gameover)
 		{
 			GetComponent<AudioSource>().PlayOneShot(ExplosionSound,2.0f);
 			GetComponent<AudioSource>().Play();

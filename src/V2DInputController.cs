@@ -708,8 +708,8 @@ public class V2DInputController : MonoBehaviour
     {
         float fuelBurnRate = 2;
 
-        bool fu = false;
-        bool bfu = false;
+        bool fuelPicked = false;
+        bool bigFuelPicked = false;
 
         foreach (Touch t in Input.touches)
         {
@@ -736,7 +736,7 @@ public class V2DInputController : MonoBehaviour
         {
             // A small pickup adds 20 on top of the current fuel, up to the full 100.
             FuelPoints = Mathf.Clamp(FuelPoints + 20, 0, 100);
-            fu = true;
+            fuelPicked = true;
         }
         else
         {
@@ -745,7 +745,7 @@ public class V2DInputController : MonoBehaviour
         {
             // A big pickup always fills the tank to the full 100.
             FuelPoints = 100;
-            bfu = true;
+            bigFuelPicked = true;
         }
         else
         {
@@ -778,11 +778,11 @@ public class V2DInputController : MonoBehaviour
         }
         // The pickup flags are cleared only after they have been applied this frame. Because this
         // is an else-if, only one flag is cleared per call.
-        if (fu == true)
+        if (fuelPicked == true)
         {
             trigger.fuel_bool = false;
         }
-        else if (bfu == true)
+        else if (bigFuelPicked == true)
         {
             trigger.big_fuel_bool = false;
         }
