@@ -12,7 +12,6 @@ public class BackgroundMusic : MonoBehaviour {
 
 	void Update ()
 	{
-		string Music=PlayerPrefs.GetString ("Music On");
 		// A missing "Music" key reads 0, so the off overlay then shows.
 		if (PlayerPrefs.GetInt("Music") == 0) {
 			

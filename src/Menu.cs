@@ -100,8 +100,7 @@ public class Menu : MonoBehaviour {
 					}
 				}
 
-				string Music=PlayerPrefs.GetString ("Music On");
-				if (Music=="True")
+				if (PlayerPrefs.GetString ("Music On")=="True")
 				{
 					if (GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.1f, Screen.width * 0.08f, Screen.width * 0.08f), "", mySkin.customStyles [8])) {
 						//Music Off
@@ -137,8 +136,7 @@ public class Menu : MonoBehaviour {
 				}
 
 
-				string  Sound=PlayerPrefs.GetString ("Sound Status");
-				if (Sound=="True")
+				if (PlayerPrefs.GetString ("Sound Status")=="True")
 				{
 					if (GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.1f, Screen.width * 0.08f, Screen.width * 0.08f), "", mySkin.customStyles [10]))
 					{

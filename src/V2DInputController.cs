@@ -301,11 +301,11 @@ public class V2DInputController : MonoBehaviour
             var explosion = (GameObject)Instantiate(ExplosionPrefab, ExplosionPoint.transform.position, ExplosionPoint.transform.rotation);
             Destroy(explosion, 3.5f);
 
-            var truck1 = (GameObject)Instantiate(truckPrefab, ExplosionPoint.transform.position, ExplosionPoint.transform.rotation);
-            var truck2 = (GameObject)Instantiate(truckFLPrefab, ExplosionFLPoint.transform.position, ExplosionFLPoint.transform.rotation);
-            var truck3 = (GameObject)Instantiate(truckFRPrefab, ExplosionFRPoint.transform.position, ExplosionFRPoint.transform.rotation);
-            var truck4 = (GameObject)Instantiate(truckRLPrefab, ExplosionRLPoint.transform.position, ExplosionRLPoint.transform.rotation);
-            var truck5 = (GameObject)Instantiate(truckRRPrefab, ExplosionRRPoint.transform.position, ExplosionRRPoint.transform.rotation);
+            Instantiate(truckPrefab, ExplosionPoint.transform.position, ExplosionPoint.transform.rotation);
+            Instantiate(truckFLPrefab, ExplosionFLPoint.transform.position, ExplosionFLPoint.transform.rotation);
+            Instantiate(truckFRPrefab, ExplosionFRPoint.transform.position, ExplosionFRPoint.transform.rotation);
+            Instantiate(truckRLPrefab, ExplosionRLPoint.transform.position, ExplosionRLPoint.transform.rotation);
+            Instantiate(truckRRPrefab, ExplosionRRPoint.transform.position, ExplosionRRPoint.transform.rotation);
 
             gameover = true;
             Destroy(truck);
@@ -804,7 +804,6 @@ public class V2DInputController : MonoBehaviour
             if (Vector3.Dot(Vector3.up, transform.up) < 0)
             {
                 facing = true;
-                flips_count = flips_count;
             }
         }
         else
