@@ -735,7 +735,7 @@ public class V2DInputController : MonoBehaviour
         if (trigger.fuel_bool == true)
         {
             // A small pickup adds 20 on top of the current fuel, up to the full 100.
-            FuelPoints = Mathf.Clamp(FuelPoints + 20, 0, 100);
+            FuelPoints = Mathf.Clamp(FuelPoints + FuelRefilRate, 0, 100);
             fuelPicked = true;
         }
         else
@@ -829,7 +829,7 @@ public class V2DInputController : MonoBehaviour
         // A nitro pickup sets the tank straight to its full 20 points.
         if (trigger.nitro_bool == true)
         {
-            NosPoints = 20;
+            NosPoints = MaxNosPoints;
             trigger.nitro_bool = false;
         }
         else
@@ -872,7 +872,7 @@ public class V2DInputController : MonoBehaviour
             rnitro.GetComponent<Renderer>().enabled = true;
 
             applyForce = true;
-            NosPoints = Mathf.Clamp(NosPoints - nosUseRate * Time.deltaTime, 0, 20);
+            NosPoints = Mathf.Clamp(NosPoints - nosUseRate * Time.deltaTime, 0, MaxNosPoints);
         }
 
         #endregion
